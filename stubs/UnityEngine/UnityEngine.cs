@@ -201,9 +201,9 @@ public static class Engine
             foreach (Collider other in colliders)
             {
                 bool near = a != other && Vector3.Distance(a.transform.position, other.transform.position) <= a.radius + other.radius;
-                if (a && other && (near ? a.touching.Add(other) : a.touching.Remove(other)))
+                if (a && other && (near || a.touching.Remove(other)))
                 {
-                    a.gameObject.SendMessage(near ? "OnTriggerEnter" : "OnTriggerExit", other);
+                    a.gameObject.SendMessage(!near ? "OnTriggerExit" : a.touching.Add(other) ? "OnTriggerEnter" : "OnTriggerStay", other);
                 }
             }
         }

@@ -14,7 +14,7 @@ public class TowerTrigger : MonoBehaviour
         }
     }
 
-    void OnTriggerEnter(Collider other)
+    void OnTriggerStay(Collider other)
     {
         if(other.CompareTag("enemy") && enemyLock == false)
         {
