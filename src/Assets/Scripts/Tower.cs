@@ -16,7 +16,7 @@ public class Tower : MonoBehaviour
     {
         if(target)
         {
-            LookAtObject.transform.LookAt(target);
+            LookAtObject.LookAt(target);
             if(!isShoot)
             {
                 StartCoroutine(shoot());
